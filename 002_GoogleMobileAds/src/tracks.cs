@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class tracks : MonoBehaviour {
+	public GameObject[] Track = new GameObject[1];
+	private float endPoint = -1040.833f;
+	private float other = 257.65f;
+	public float distance ;
+	public GameObject finalTrack;
+	private Vector3 position = new Vector3(0, 0, 0);
+	// Use this for initialization
+	void Start () {
+		distance = 105.705f;
+		int x;
+		// Mode 3 lays six road pieces, every other mode lays four.
+		int mode = PlayerPrefs.GetInt("mode");
+		
+		if (mode == 3)
+		{
+			x = 6;
+		}
+		else
+		{
+			x = 4;
+		}
+		
+		for (int i = 0; i < x; i++)
+		{
+			int num = 0;
+			// Pieces are laid one stride apart along z, the first one a stride beyond the start
+			// point.
+			endPoint = endPoint + other;
+			Instantiate((GameObject)Track.GetValue(num), new Vector3((float)position.x, (float)position.y, (float)endPoint), Quaternion.identity);
+		}
+		
+		endPoint = endPoint + other;
+		// The final piece goes one stride past the last road piece, and distance is measured from
+		// it.
+		finalTrack.transform.position = new Vector3((float)position.x, (float)position.y, (float)endPoint);
+		distance += endPoint - 127;
+		endPoint += other;
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	   
+	}
+}
