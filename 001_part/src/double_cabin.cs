@@ -17,6 +17,16 @@ public class double_cabin : MonoBehaviour {
 	
 	}
 	
+	// The finish flag that finale_trigg sets for this rival, and where it publishes its z; each
+	// knock-out rival overrides both with its own.
+	protected virtual bool finished () {
+		return finale_trigg.game_lose;
+	}
+
+	protected virtual void publish (float z) {
+		VehiclePosition = z;
+	}
+
 	// Use this for initialization
 	public virtual void Start () {
 	
@@ -29,10 +39,10 @@ public class double_cabin : MonoBehaviour {
 		{
 
 	
-		if(!finale_trigg.game_lose)
+		if(!finished())
 		{
 		lateralSpeed = 0;
-		VehiclePosition = transform.position.z;
+		publish(transform.position.z);
 		
 		//SPEED
 		if(currentSpeed<maxSpeed){

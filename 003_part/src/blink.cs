@@ -18,8 +18,8 @@ public class blink : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// Counter resets at blinkSpeed, which is 50 frames, so c is true for only one frame each
-		// cycle.
+		// Counter resets at blinkSpeed, which is 50 frames; OnGUI shows the texture while the
+		// counter is between 20 and 40 in each cycle.
 		if (counter == blinkSpeed)
 		{
 			c = true;
@@ -34,7 +34,7 @@ public class blink : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		if(c == true && counter > 20 && counter < 40)
+		if(counter > 20 && counter < 40)
 			yourGUITexture.guiTexture.enabled = true;
 		else
 			yourGUITexture.guiTexture.enabled = false;
