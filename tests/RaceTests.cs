@@ -119,7 +119,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Rivals_speed_up_to_max_publish_their_z_and_brake_after_the_finish()
+	public void Rivals_speed_up_to_max_publish_their_z_and_each_brakes_after_its_own_finish()
 	{
 		Host.Load(1, 3, 5);
 		Host.At(25);
@@ -129,10 +129,13 @@ public class RaceTests
 		string[] names = { "Car2A(Clone)", "Car2B(Clone)", "Car3A(Clone)", "Car5A(Clone)" };
 		for (int i = 0; i < 4; i++)
 			Assert.InRange(Scene.Find(names[i]).transform.position.z - published[i], 0, 3);
-		Host.At(38);
-		Assert.True(finale_trigg.game_lose5);
-		Assert.True(Scene.Find("Car5A(Clone)").GetComponent<Car5A>().currentSpeed <= 0);
-		Assert.Equal(45, Scene.Find("Car2A(Clone)").GetComponent<Car2A>().currentSpeed, 0);
+		for (int i = 0; i < 4; i++)
+		{
+			Scene.finish.SendMessage("OnTriggerEnter", Of(names[i]));
+			Scene.Run(1);
+			for (int j = 0; j < 4; j++)
+				Assert.Equal(j <= i, Scene.Find(names[j]).GetComponent<double_cabin>().currentSpeed <= 0);
+		}
 	}
 
 	[Theory]
