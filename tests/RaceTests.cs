@@ -155,6 +155,8 @@ public class RaceTests
 		Scene.finish.SendMessage("OnTriggerEnter", Of("CAr"));
 		Assert.True(finale_trigg.game_win);
 		Assert.Equal(outcome, finale_trigg.you_win ? "you_win" : finale_trigg.you_lose ? "you_lose" : finale_trigg.level_comp ? "level_comp" : finale_trigg.loose ? "loose" : "");
+		Scene.Run(3);
+		Assert.Equal(outcome == "loose" ? 1 : 0, Engine.objects.Count(o => o.name == "crashed(Clone)"));
 	}
 
 	[Fact]
@@ -171,6 +173,7 @@ public class RaceTests
 		Assert.Equal(0, Time.timeScale);
 		Host.Escape();
 		Assert.False(Host.Shown("pause_dialog_box"));
+		Assert.Single(Scene.car.GetComponent<AudioSource>().played, "clip");
 		Scene.Press("next");
 		Scene.Step();
 		Assert.Equal(3, PlayerPrefs.GetInt("k_level"));
@@ -220,6 +223,7 @@ public class RaceTests
 		Assert.Equal(0, Host.Car.time2);
 		Assert.Equal("Time Over", Host.Car.crashed.text);
 		Assert.True(Host.Shown("GameOver_menu"));
+		Assert.Single(Engine.objects, o => o.name == "crashed(Clone)");
 	}
 
 	[Fact]

@@ -339,8 +339,8 @@ public class PlayerCar_Script : MonoBehaviour {
             GUI.Label(new Rect(Screen.width * .085f, Screen.height * .16f, Screen.width * .17f, Screen.width * .07f), "" + current_score, myskin.customStyles[0]);
             GUI.Label(new Rect(Screen.width * .085f, Screen.height * .05f, Screen.width * .17f, Screen.width * .07f), "" + time2, myskin.customStyles[1]);
             // This is checked on every OnGUI call, which happens several times per frame, so
-            // GameOver can be started many times once time2 reaches zero.
-            if (time2 == 0)
+            // GameOver is started only while the car has not crashed yet.
+            if (time2 == 0 && IsCrashed == false)
                 StartCoroutine(GameOver());
         } else if (mode == 3) {
             // This local finall hides the field and holds the racer count for the position label
@@ -419,9 +419,9 @@ public class PlayerCar_Script : MonoBehaviour {
             else
                 ShowPauseDialog();
         }
-        // This runs every frame while loose is true, so one delayed GameOver call is queued per
-        // frame.
-        if (finale_trigg.loose)
+        // loose stays true, so one delayed GameOver call is queued only while none is waiting and
+        // the car has not crashed yet.
+        if (finale_trigg.loose && !IsInvoking("delay") && IsCrashed == false)
             Invoke("delay", 1);
         if (gameStart) {
             arrow.SetActive(false);
@@ -508,7 +508,8 @@ public class PlayerCar_Script : MonoBehaviour {
                 xInput = JTUtilities.JTUAccelerometer.x * 20.0f;
             if (IsCrashed == false) {
                 #region win
-                if (finale_trigg.game_win == true) {
+                // The result is shown once, while bool_state is still false; the brake stays on.
+                if (finale_trigg.game_win == true && bool_state == false) {
                     brakeApply = true;
                     GetComponent<AudioSource>().PlayOneShot(clip);
                     Pause_button.SetActive(false);
@@ -546,7 +547,7 @@ public class PlayerCar_Script : MonoBehaviour {
                         Invoke("gap", 1);
 
                     }
-                } else {
+                } else if (finale_trigg.game_win == false) {
                     brakeApply = false;
                 }
                 #endregion
@@ -609,6 +610,7 @@ public class PlayerCar_Script : MonoBehaviour {
     }
 
     public void resume() {
+        will = 0;
         bool_state = false;
         banner = false;
         Time.timeScale = 1;

@@ -181,7 +181,7 @@ public class ButtonController : MonoBehaviour {
 		// On screens wider than the design ratio the extra width is split in half, centring the
 		// layout; narrower screens get no offset.
 		if(diff > 1.0f)
-			diffx = (diff - 1.0f)*GetMainGameViewSize().x;
+			diffx = (diff - 1.0f)*GetMainGameViewSize().x/diff;
 		return value * GetMainGameViewSize().y/designHeight + diffx/2;
 	}
 	

@@ -141,9 +141,10 @@ public class main_menu : MonoBehaviour
 		}
 		else
 		{
-			// While help is off this runs every OnGUI call and keeps resetting the toggles from
-			// the saved sound setting.
-			back();
+			// While help and the quit dialog are off this runs every OnGUI call and keeps
+			// resetting the toggles from the saved sound setting.
+			if(isQuit == false)
+				back();
 		}
 	}
 	
@@ -151,6 +152,7 @@ public class main_menu : MonoBehaviour
 	{
 		print("nnnooooooo");
 		isQuit = false;
+		bool1 = 0;
 		quit_dialog.SetActive(false);
 		gui_dia.SetActive(true);
 	}

@@ -175,7 +175,13 @@ namespace UnityEngine
 	{
 		public void Invoke(string methodName, float time)
 		{
-			StartCoroutine(Later(methodName, time));
+			StartCoroutine(Later(methodName, time)).invoked = methodName;
+		}
+
+		// Whether a call that Invoke queued to the method is still waiting.
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.routines.Exists(c => c.owner == this && c.invoked == methodName);
 		}
 
 		IEnumerator Later(string methodName, float time)
@@ -203,6 +209,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal string invoked;
 		internal float until;
 		internal int frame;
 	}
