@@ -42,14 +42,11 @@ public class TrafficManager : MonoBehaviour {
 			//generate random numbers and spawn the traffic surrounding the player
 			if(Time.time - LastNotedTime >= (Random.Range(MinTimeSpan,MaxTimeSpan)/defficultyLevel))
 			{
-				Vector3 pos;
 				// Cars appear in a random lane at the camera's far clip distance ahead of the
 				// player, so they come into view from the horizon.
-				pos = new Vector3(xAxisLanes[Random.Range(0,xAxisLanes.Length)],yAxis,(Player.position.z + mainCamera.farClipPlane));
-				int carIndex;
-				GameObject obj;
-				carIndex = Random.Range(0,cars.Length);
-				obj = (GameObject)Instantiate(cars[carIndex],pos,Quaternion.identity);
+				Vector3 pos = new Vector3(xAxisLanes[Random.Range(0,xAxisLanes.Length)],yAxis,(Player.position.z + mainCamera.farClipPlane));
+				int carIndex = Random.Range(0,cars.Length);
+				Instantiate(cars[carIndex],pos,Quaternion.identity);
 				LastNotedTime = Time.time;
 			}
 		}

@@ -44,11 +44,9 @@ public class finale_trigg : MonoBehaviour {
 	
 	}
 	public virtual void OnTriggerEnter(Collider other){
-		int check;
-		check=new int();
 		// Mode 1 counts every trigger entry, so the order in which cars cross decides the result.
-		check=PlayerPrefs.GetInt("mode");
-		if(check==1)
+		int mode=PlayerPrefs.GetInt("mode");
+		if(mode==1)
 		{
 		counter++;
 		print("counter"+counter);
@@ -60,28 +58,26 @@ public class finale_trigg : MonoBehaviour {
 			print("caaaaaarrrrrrrrrrrr");
 			// In mode 1, arriving first wins and second loses; a third or later arrival sets
 			// neither flag.
-			if(counter==1 && check==1)
+			if(counter==1 && mode==1)
 			{
 			you_win=true;
 			}
 			else
-			if(counter==2 && check==1){
+			if(counter==2 && mode==1){
 			print("you lose");
 			you_lose=true;
 			}
-			else if(check==2){
+			else if(mode==2){
 			print("2222222222222222222222");
 			you_win=true;
 			}
-			else if(check==3){
-			int k_num;
-				k_num=new int();
-				k_num=PlayerPrefs.GetInt("k_level");
+			else if(mode==3){
+			int k_level=PlayerPrefs.GetInt("k_level");
 				// In mode 3 the flag from status is checked first; a k_level of 2 wins and any
 				// other value only completes the level.
 				if(status.status_bool)
 				loose=true;
-				else if(k_num==2)
+				else if(k_level==2)
 				you_win=true;
 				else
 				level_comp=true;

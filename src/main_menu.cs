@@ -43,8 +43,7 @@ public class main_menu : MonoBehaviour
 		help_bool = false;
 		isQuit = false;
 		// Stored 1 means sound on and 0 means off. Other values leave the toggles unchanged.
-		int sound = 1;
-		sound = PlayerPrefs.GetInt("sound");
+		int sound = PlayerPrefs.GetInt("sound");
 		if(sound == 1)
 		{
 			sound_on.SetActive(true);
@@ -58,10 +57,9 @@ public class main_menu : MonoBehaviour
 		}
 		
 		// The global listener volume mutes every source, not only the menu music.
-		int sound12 = PlayerPrefs.GetInt("sound");
-		if (sound12 == 1)
+		if (sound == 1)
 			AudioListener.volume = 1;
-		else if (sound12 == 0)
+		else if (sound == 0)
 			AudioListener.volume = 0;
 	}
 	

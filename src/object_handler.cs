@@ -49,11 +49,10 @@ public class object_handler : MonoBehaviour
 			Object.Instantiate(boxes,new Vector3(-35.51891f,-2.390446f,-647.3516f),Quaternion.identity);
 			Object.Instantiate(boxes,new Vector3(-35.51891f,-2.390446f,-355.5411f),Quaternion.identity);
 			Object.Instantiate(boxes,new Vector3(-35.51891f,-2.390446f,48.61797f),Quaternion.identity);
-			int value = default(int);
 			// knock_out always stores 5; other values must come from elsewhere, and unknown ones
 			// add no hurdles or rivals.
-			value = PlayerPrefs.GetInt("k_level");
-			if(value == 5)
+			int k_level = PlayerPrefs.GetInt("k_level");
+			if(k_level == 5)
 			{
 				// Level 5 has the most rivals (four) and the fewest hurdles (two).
 				Object.Instantiate(Hurdles2,new Vector3(-38.23009f,11.40593f,-627.2748f),Quaternion.identity);
@@ -63,7 +62,7 @@ public class object_handler : MonoBehaviour
 				Object.Instantiate(car4,new Vector3(-38.94308f,11.40593f,-1086.184f),Quaternion.identity);
 				Object.Instantiate(car5,new Vector3(-41.97607f,11.40593f,-1086.16f),Quaternion.identity);
 			}
-			else if(value == 4)
+			else if(k_level == 4)
 			{
 				// Each lower level removes a rival and adds hurdles. Level 4 has three rivals and
 				// four hurdles.
@@ -75,7 +74,7 @@ public class object_handler : MonoBehaviour
 				Object.Instantiate(car3,new Vector3(-35.5376f,11.40593f,-1091.689f),Quaternion.identity);
 				Object.Instantiate(car4,new Vector3(-38.94308f,11.40593f,-1086.184f),Quaternion.identity);
 			}
-			else if(value == 3)
+			else if(k_level == 3)
 			{
 				// Level 3 has two rivals and six hurdles.
 				Object.Instantiate(Hurdles2,new Vector3(-42.03975f,11.40593f,-828.3656f),Quaternion.identity);
@@ -87,7 +86,7 @@ public class object_handler : MonoBehaviour
 				Object.Instantiate(car2,new Vector3(-35.5376f,11.40593f,-1085.901f),Quaternion.identity);
 				Object.Instantiate(car3,new Vector3(-35.5376f,11.40593f,-1091.689f),Quaternion.identity);
 			}
-			else if(value == 2)
+			else if(k_level == 2)
 			{
 				// Level 2 has one rival and eight hurdles.
 				Object.Instantiate(Hurdles2,new Vector3(-42.03975f,11.40593f,-828.3656f),Quaternion.identity);

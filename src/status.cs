@@ -18,12 +18,10 @@ public class status : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider other){
 			 if(other.gameObject.name=="CAr")
 		{
-		int kl;
-			kl=new int();
-			kl=PlayerPrefs.GetInt("k_level");
+		int k_level=PlayerPrefs.GetInt("k_level");
 			// Flags the position-check result for finale_trigg, true only when the player's
 			// position equals the saved k_level.
-			if(PlayerCar_Script.pos==kl){
+			if(PlayerCar_Script.pos==k_level){
 			status_bool=true;
 			
 			}

@@ -10,32 +10,31 @@ public class tracks : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		distance = 105.705f;
-		int x;
+		int pieces;
 		// Mode 3 lays six road pieces, every other mode lays four.
 		int mode = PlayerPrefs.GetInt("mode");
 		
 		if (mode == 3)
 		{
-			x = 6;
+			pieces = 6;
 		}
 		else
 		{
-			x = 4;
+			pieces = 4;
 		}
 		
-		for (int i = 0; i < x; i++)
+		for (int i = 0; i < pieces; i++)
 		{
-			int num = 0;
 			// Pieces are laid one stride apart along z, the first one a stride beyond the start
 			// point.
 			endPoint = endPoint + other;
-			Instantiate((GameObject)Track.GetValue(num), new Vector3((float)position.x, (float)position.y, (float)endPoint), Quaternion.identity);
+			Instantiate(Track[0], new Vector3(position.x, position.y, endPoint), Quaternion.identity);
 		}
 		
 		endPoint = endPoint + other;
 		// The final piece goes one stride past the last road piece, and distance is measured from
 		// it.
-		finalTrack.transform.position = new Vector3((float)position.x, (float)position.y, (float)endPoint);
+		finalTrack.transform.position = new Vector3(position.x, position.y, endPoint);
 		distance += endPoint - 127;
 		endPoint += other;
 	
