@@ -78,7 +78,7 @@ public class PlayerCar_Script : MonoBehaviour {
     public AudioClip counting;
     public float maxSpeed = 60;
     public float currentSpeed = 0;
-    int currentSpeed22 = 0;
+    int needleSpeed = 0;
     int i = 0;
     Texture2D SpeedMeterNeedle;
     Texture2D SpeedOMeter;
@@ -165,11 +165,11 @@ public class PlayerCar_Script : MonoBehaviour {
         ads_bool2 = false;
         ads_bool = false;
         ads_bool3 = false;
-        int a = PlayerPrefs.GetInt("sound");
+        int sound = PlayerPrefs.GetInt("sound");
         // Sound values other than 0 or 1, such as a missing key, leave the volume as it is.
-        if (a == 1)
+        if (sound == 1)
             AudioListener.volume = 1;
-        else if (a == 0)
+        else if (sound == 0)
             AudioListener.volume = 0;
         // The run score in PlayerPrefs is cleared at every level load, so the best-score check in
         // GameOver only compares this run's score.
@@ -205,7 +205,7 @@ public class PlayerCar_Script : MonoBehaviour {
         time_bool = true;
         ads_bool = true;
         GetComponent<AudioSource>().PlayOneShot(clip);
-        currentSpeed22 = 0;
+        needleSpeed = 0;
         Pause_button.SetActive(false);
         accident_effect.SetActive(true);
         // time2 only reaches zero in mode 2, so "Time Over" means the timed mode ran out;
@@ -224,15 +224,15 @@ public class PlayerCar_Script : MonoBehaviour {
         // timeScale 0 freezes the game, and WaitForSeconds would not finish while it is 0, so this
         // must run after the one-second wait.
         Time.timeScale = 0;    //game pause
-        int temp = PlayerPrefs.GetInt("score");
-        int temp2 = PlayerPrefs.GetInt("best_score");
+        int runScore = PlayerPrefs.GetInt("score");
+        int bestScore = PlayerPrefs.GetInt("best_score");
         // The best score only ever goes up: the larger of this run's score and the stored best is
         // written back.
-        if (temp > temp2) {
-            PlayerPrefs.SetInt("best_score", temp);
+        if (runScore > bestScore) {
+            PlayerPrefs.SetInt("best_score", runScore);
             PlayerPrefs.Save();
         } else {
-            PlayerPrefs.SetInt("best_score", temp2);
+            PlayerPrefs.SetInt("best_score", bestScore);
             PlayerPrefs.Save();
         }
     }
@@ -277,7 +277,7 @@ public class PlayerCar_Script : MonoBehaviour {
 
 
     public void OnGUI() {
-        float dy = 816.4636f;
+        float knockOutFinish = 816.4636f;
         if (countingStatus == false) {
             Pause_button.SetActive(false);
             if (sound_clip == true) {
@@ -304,10 +304,10 @@ public class PlayerCar_Script : MonoBehaviour {
         }
         GUI.skin = myskin;
         int mode = PlayerPrefs.GetInt("mode");
-        // finall is the finish distance along z: 301 in modes 1 and 2 and the dy value in mode 3,
+        // finall is the finish distance along z: 301 in modes 1 and 2 and knockOutFinish in mode 3,
         // so posit is the distance left and is shown as 0 once passed.
         if (mode == 3)
-            finall = (int)dy;
+            finall = (int)knockOutFinish;
         else
             finall = 301;
         posit = finall - (int)PlayerPosition;
@@ -343,9 +343,8 @@ public class PlayerCar_Script : MonoBehaviour {
             if (time2 == 0 && IsCrashed == false)
                 StartCoroutine(GameOver());
         } else if (mode == 3) {
-            // This local finall hides the field and holds the racer count for the position label
-            // "pos/finall".
-            int finall = PlayerPrefs.GetInt("k_level");
+            // The racer count for the position label "pos/racers" is the k_level.
+            int racers = PlayerPrefs.GetInt("k_level");
             GUI.DrawTexture(new Rect(Screen.width * .03f, Screen.height * .14f, Screen.width * .16f, Screen.width * .06f), distance);
             GUI.DrawTexture(new Rect(Screen.width * .03f, Screen.height * .03f, Screen.width * .16f, Screen.width * .06f), position);
             if (gameStart == false)
@@ -355,7 +354,7 @@ public class PlayerCar_Script : MonoBehaviour {
                 GUI.Label(new Rect(Screen.width * .115f, Screen.height * .16f, Screen.width * .17f, Screen.width * .07f), "" + posit, myskin.customStyles[2]);
             else
                 GUI.Label(new Rect(Screen.width * .115f, Screen.height * .16f, Screen.width * .17f, Screen.width * .07f), "" + 0, myskin.customStyles[2]);
-            GUI.Label(new Rect(Screen.width * .115f, Screen.height * .05f, Screen.width * .17f, Screen.width * .07f), "" + pos + "/" + finall, myskin.customStyles[3]);
+            GUI.Label(new Rect(Screen.width * .115f, Screen.height * .05f, Screen.width * .17f, Screen.width * .07f), "" + pos + "/" + racers, myskin.customStyles[3]);
         }
 
         if (boost_check)
@@ -364,21 +363,21 @@ public class PlayerCar_Script : MonoBehaviour {
             GUI.DrawTexture(new Rect(Screen.width * .865f, Screen.height * .78f, Screen.width * .12f, Screen.width * .12f), boost);
 
         if (brakeApply)
-            currentSpeed22 = 0;
+            needleSpeed = 0;
         if (!banner) {
             GUI.BeginGroup(new Rect(0.02f * w, 0.6f * h, h * 0.4f, h * 0.4f));
-            Rect rowb = new Rect(0f, 0f, h * 175f / 500, h * 175f / 500);
-            GUI.DrawTexture(rowb, SpeedOMeter);
-            Rect ro = new Rect(h * 0.1613f, h * 0.042f, h * 0.02016f, h * 0.1344f);
+            Rect meterRect = new Rect(0f, 0f, h * 175f / 500, h * 175f / 500);
+            GUI.DrawTexture(meterRect, SpeedOMeter);
+            Rect needleRect = new Rect(h * 0.1613f, h * 0.042f, h * 0.02016f, h * 0.1344f);
             Vector2 pivotPoint = new Vector2(h * 173f / 1000, h * 172f / 1000);
-            // The needle angle is currentSpeed22 * 2.9 - 180 degrees, so 0 points straight down
+            // The needle angle is needleSpeed * 2.9 - 180 degrees, so 0 points straight down
             // the other way and 60 turns it 174 degrees.
-            GUIUtility.RotateAroundPivot(currentSpeed22 * 2.9f - 180f, pivotPoint);
+            GUIUtility.RotateAroundPivot(needleSpeed * 2.9f - 180f, pivotPoint);
             Matrix4x4 matrixBackup;
             // The backup is taken after RotateAroundPivot has changed GUI.matrix, so the rotation
             // stays in place after the needle is drawn.
             matrixBackup = GUI.matrix;
-            GUI.DrawTexture(ro, SpeedMeterNeedle);
+            GUI.DrawTexture(needleRect, SpeedMeterNeedle);
             GUI.matrix = matrixBackup;
             GUI.EndGroup();
         }
@@ -561,9 +560,7 @@ public class PlayerCar_Script : MonoBehaviour {
                         if (boostRect.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y))) {
                             if (currentSpeed < 60)
                                 currentSpeed += (1 * Time.deltaTime);
-                            else
-                                currentSpeed = currentSpeed;
-                            currentSpeed22 = (int)currentSpeed;
+                            needleSpeed = (int)currentSpeed;
                             // A boost touch moves the car here and again by the shared Translate
                             // after the brake block, so a boosting frame advances the car twice.
                             transform.Translate(((xInput) * Time.deltaTime * currentSpeed / maxSpeed), 0f, (currentSpeed) * Time.deltaTime);
@@ -579,11 +576,11 @@ public class PlayerCar_Script : MonoBehaviour {
                 // forward; the brake sound is started again on every frame the brake is held.
                 if (brakeApply == true && currentSpeed > 1) {
                     currentSpeed -= (9 * Time.deltaTime);
-                    currentSpeed22 = (int)currentSpeed;
+                    needleSpeed = (int)currentSpeed;
                     GetComponent<AudioSource>().PlayOneShot(brakes);
                 } else if (false == brakeApply && currentSpeed < maxSpeed) {
                     currentSpeed += (3 * Time.deltaTime);
-                    currentSpeed22 = (int)currentSpeed;
+                    needleSpeed = (int)currentSpeed;
                 }
                 // Sideways motion is scaled by currentSpeed / maxSpeed, so a stopped car cannot
                 // steer sideways and a car at maxSpeed takes the full tilt input; for example at
@@ -604,7 +601,6 @@ public class PlayerCar_Script : MonoBehaviour {
         replay_button.SetActive(true);
         resume_button.SetActive(true);
         ads_bool2 = true;
-        int a = PlayerPrefs.GetInt("sound");
         AudioListener.volume = 0;
 
     }
@@ -620,10 +616,10 @@ public class PlayerCar_Script : MonoBehaviour {
         replay_button.SetActive(false);
         resume_button.SetActive(false);
         ads_bool2 = false;
-        int a = PlayerPrefs.GetInt("sound");
-        if (a == 1)
+        int sound = PlayerPrefs.GetInt("sound");
+        if (sound == 1)
             AudioListener.volume = 1;
-        else if (a == 0)
+        else if (sound == 0)
             AudioListener.volume = 0;
     }
     public void next_func() {

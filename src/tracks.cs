@@ -3,7 +3,7 @@ using UnityEngine;
 public class tracks : MonoBehaviour {
 	public GameObject[] Track = new GameObject[1];
 	private float endPoint = -1040.833f;
-	private float other = 257.65f;
+	private float stride = 257.65f;
 	public float distance ;
 	public GameObject finalTrack;
 	private Vector3 position = new Vector3(0, 0, 0);
@@ -27,16 +27,16 @@ public class tracks : MonoBehaviour {
 		{
 			// Pieces are laid one stride apart along z, the first one a stride beyond the start
 			// point.
-			endPoint = endPoint + other;
+			endPoint = endPoint + stride;
 			Instantiate(Track[0], new Vector3(position.x, position.y, endPoint), Quaternion.identity);
 		}
 		
-		endPoint = endPoint + other;
+		endPoint = endPoint + stride;
 		// The final piece goes one stride past the last road piece, and distance is measured from
 		// it.
 		finalTrack.transform.position = new Vector3(position.x, position.y, endPoint);
 		distance += endPoint - 127;
-		endPoint += other;
+		endPoint += stride;
 	
 	}
 	
